@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Close : MonoBehaviour
+{
+    public void CloseProgram()
+    {
+        Application.Quit();
+    }
+}

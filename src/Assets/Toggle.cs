@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ToggleMode : MonoBehaviour
+{
+    public bool FPSModeOn = false; 
+    public void Toggle()
+    {
+        FPSModeOn = !FPSModeOn;
+    }
+}

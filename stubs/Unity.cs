@@ -3,8 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
+using static System.Reflection.BindingFlags;
 using Newtonsoft.Json;
 using StbImageWriteSharp;
 
@@ -14,6 +13,9 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public static void Destroy(object obj)
+        {
+        }
     }
     public class Behaviour : Component
     {
@@ -40,7 +42,7 @@ namespace UnityEngine
         {
             foreach (Component component in components)
             {
-                component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, args);
+                component.GetType().GetMethod(methodName, Instance | Public | NonPublic)?.Invoke(component, args);
             }
         }
     }
@@ -63,7 +65,7 @@ namespace UnityEngine
         }
         public byte[] EncodeToPNG()
         {
-            MemoryStream stream = new MemoryStream();
+            MemoryStream stream = new();
             new ImageWriter().WritePng(pixels, width, height, ColorComponents.RedGreenBlue, stream);
             return stream.ToArray();
         }
@@ -101,7 +103,7 @@ namespace UnityEngine
         public static string ToJson(object obj) => JsonConvert.SerializeObject(obj);
         public static T FromJson<T>(string json)
         {
-            object obj = RuntimeHelpers.GetUninitializedObject(typeof(T));
+            object obj = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(T));
             JsonConvert.PopulateObject(json, obj);
             return (T)obj;
         }

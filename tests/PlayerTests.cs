@@ -15,10 +15,7 @@ public class PlayerTests
         Time.deltaTime = 0.01f;
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
     }
-    private string Frame(string line)
-    {
-        return Player.RunFrame(scene, line);
-    }
+    private string Frame(string line) => Player.RunFrame(scene, line);
 
     [Fact]
     public void SteeringChangesTheView()
@@ -40,7 +37,8 @@ public class PlayerTests
     {
         Assert.Equal("FPS 100  MaxIter 297  Zoom 0", Frame("Toggle Quality"));
         Time.deltaTime = 0.03f;
-        Assert.Equal("FPS 50  MaxIter 299  Zoom 0", Frame("Quality"));
+        MoveCamera.maxIter = 99;
+        Assert.Equal("FPS 50  MaxIter 100  Zoom 0", Frame("Quality"));
     }
 
     [Fact]

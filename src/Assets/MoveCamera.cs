@@ -78,11 +78,11 @@ public class MoveCamera : MonoBehaviour
         {
             if (fps > targetFPS + targetFPS / 10 && maxIter + maxIter / 100 < maxIterCap)
             {
-                maxIter += (maxIter / 100);
+                maxIter += System.Math.Max(1, maxIter / 100);
             }
-            else if (fps < targetFPS - targetFPS / 10 && maxIter - maxIter / 100 > 0)
+            else if (fps < targetFPS - targetFPS / 10 && maxIter > 1)
             {
-                maxIter -= (maxIter / 100);
+                maxIter -= System.Math.Max(1, maxIter / 100);
             }
         }
         MaxIter.GetComponent<TextMeshProUGUI>().text = maxIter.ToString();

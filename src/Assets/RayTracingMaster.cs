@@ -13,6 +13,7 @@ public class RayTracingMaster : MonoBehaviour
     }
     private void Render()
     {
+        Destroy(texture);
         texture = new Texture2D(Screen.width, Screen.height);
         double scale = 0.4 / MoveCamera.zoom / Screen.height;
         for (int j = 0; j < Screen.height; j++)

@@ -29,7 +29,10 @@ public static class Player
         scene.SendMessage("OnEnable");
         return scene;
     }
-    private static GameObject NewText() => new GameObject().AddComponent<TextMeshProUGUI>().gameObject;
+    private static GameObject NewText()
+    {
+        return new GameObject().AddComponent<TextMeshProUGUI>().gameObject;
+    }
     public static string RunFrame(GameObject scene, string line)
     {
         InputAction.lastValues = InputAction.values;
@@ -41,11 +44,14 @@ public static class Player
         }
         scene.SendMessage("FixedUpdate");
         scene.SendMessage("Update");
-        scene.SendMessage("OnRenderImage", new RenderTexture(), new RenderTexture());
+        scene.SendMessage("OnRenderImage", null, null);
         MoveCamera moveCamera = scene.GetComponent<MoveCamera>();
         return scene.GetComponent<Canvas>().enabled ? $"FPS {TextOf(moveCamera.FPS)}  MaxIter {TextOf(moveCamera.MaxIter)}  Zoom {TextOf(moveCamera.ZoomText)}" : null;
     }
-    private static string TextOf(GameObject text) => text.GetComponent<TextMeshProUGUI>().text;
+    private static string TextOf(GameObject text)
+    {
+        return text.GetComponent<TextMeshProUGUI>().text;
+    }
     public static void Main()
     {
         GameObject scene = LoadScene();

@@ -15,7 +15,10 @@ public class PlayerTests
         Time.deltaTime = 0.01f;
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
     }
-    private string Frame(string line) => Player.RunFrame(scene, line);
+    private string Frame(string line)
+    {
+        return Player.RunFrame(scene, line);
+    }
 
     [Fact]
     public void SteeringChangesTheView()

@@ -5,9 +5,7 @@ public static class SaveLoadHighscore
 {
 	public static void SaveData(Highscore highscore, string pathEnd)
 	{
-		HighscoreData data = new HighscoreData(highscore);
-
-		File.WriteAllText(Application.persistentDataPath + pathEnd, JsonUtility.ToJson(data));
+		File.WriteAllText(Application.persistentDataPath + pathEnd, JsonUtility.ToJson(new HighscoreData(highscore)));
 	}
 
 	public static HighscoreData LoadData(string pathEnd)
@@ -15,11 +13,7 @@ public static class SaveLoadHighscore
 		string path = Application.persistentDataPath + pathEnd;
 		if (File.Exists(path))
 		{
-			string json = File.ReadAllText(path);
-
-			HighscoreData data = JsonUtility.FromJson<HighscoreData>(json);
-
-			return data;
+			return JsonUtility.FromJson<HighscoreData>(File.ReadAllText(path));
 		}
 		else
 		{
